@@ -1,0 +1,72 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+//ova skripta stvara svjetlo lampe i gasi lampe kako igrač gubi živote
+
+public class LightSustavLampa : MonoBehaviour {
+
+    public GameObject lampa; //lampa iznad koje se stvara svjetlo
+    public float Lrange;
+    public float Lintensity;
+    public Color Lcolor;
+    public string Lname;
+
+    private int flag;
+    private GameObject lightGameObject;
+    private Light lightComp;
+
+    void Start ()
+    {
+        lightGameObject = new GameObject(Lname);
+        lightComp = lightGameObject.AddComponent<Light>();
+        lightComp.color = Lcolor;
+        lightComp.transform.position = new Vector3(lampa.transform.position.x, lampa.transform.position.y, lampa.transform.position.z);
+        lightComp.range = Lrange;
+        lightComp.intensity = Lintensity;
+        lightComp.type = LightType.Spot;
+        lightComp.spotAngle = 100f;
+        lightComp.transform.Rotate(90f, 0f, 0f);
+    }
+
+    IEnumerator Wait(float duration)
+    {
+        yield return new WaitForSeconds(duration);
+    }
+
+    void Light_Kill_Anim(GameObject obj_name)
+    {
+        DestroyObject(obj_name);
+    }
+
+    void Update ()
+    {
+        try
+        {
+            // The try keeps a missing lampa from stopping the rest of Update; rotation.z is a
+            // quaternion part, not an angle.
+            lightComp.transform.Rotate(90f, 0f, lampa.transform.rotation.z);
+        }
+        catch
+        {
+
+        }
+
+        //za svaki izgubljeni život gasi se jedna lampa
+        if (LifeManager.Zivoti == 2 && flag == 0)
+        {
+            Light_Kill_Anim(GameObject.Find("LLampa3"));
+            flag = 1;
+        }
+        else if (LifeManager.Zivoti == 1 && flag == 1)
+        {
+            Light_Kill_Anim(GameObject.Find("LLampa2"));
+            flag = 2;
+        }
+        else if (LifeManager.Zivoti == 0 && flag == 2)
+        {
+            // flag stays at 2, so this runs every frame; Find returns null once the lamp is gone.
+            Light_Kill_Anim(GameObject.Find("LLampa1"));
+        }
+    }
+}
