@@ -21,7 +21,7 @@ public class AndroidAspectRatio : MonoBehaviour
         {
         }
         //3:2
-        else if (trenutniOmjer > 1.33333334f && trenutniOmjer <= 1.51f)
+        else if (trenutniOmjer > 1.33333334f && trenutniOmjer <= 1.5f)
         {
             // Ratios above 1.8777778 or at most 1.25 match no branch and keep the size set on the
             // camera in the scene.

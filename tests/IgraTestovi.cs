@@ -207,6 +207,7 @@ public class IgraTestovi
     [InlineData(1280, 800, 4.95f, 0.6f)]
     [InlineData(1440, 960, 5.23f, 0.696f)]
     [InlineData(1024, 768, 5f, 0f)]
+    [InlineData(2560, 1700, 4.95f, 0.6f)]
     public void KameraIPlatnoPratiOmjerEkrana(int sirina, int visina, float velicina, float omjer)
     {
         Program.Pokreni(sirina, visina);
