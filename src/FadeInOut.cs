@@ -22,12 +22,12 @@ public class FadeInOut : MonoBehaviour {
 
 
     /// <summary>
-    /// Returns fadeSpeed so a caller can wait that long before loading the next scene.
+    /// Returns how long a full fade takes, so a caller can wait that long before loading the next scene.
     /// </summary>
     public float BeginFade (int direction)
     {
         fadeDir = direction;
-        return (fadeSpeed);
+        return (1f / fadeSpeed);
     }
 
     void OnLevelWasLoaded ()

@@ -24,6 +24,7 @@ public class LaserSpawn : MonoBehaviour {
     void Start ()
     {
         fulao = false;
+        ispucaj = false;
         kill = GameObject.Find("GM instanciraj Tedije").GetComponent<TedyInstanciranje>();
     }
 	
@@ -116,8 +117,6 @@ public class LaserSpawn : MonoBehaviour {
         punjenje = vrijemePunjenja + dodanoVrijemeZbogKriveMete;
         vrijeme = 0;
 
-        // fulao is never set back to false, so after the first miss taps shorten every later
-        // charge too.
         fulao = true;
         while (punjenje > vrijeme)
         {
@@ -137,6 +136,7 @@ public class LaserSpawn : MonoBehaviour {
                 lightComp.range = Mathf.PingPong(Time.time + 5f, 10f);
             }
         }
+        fulao = false;
         Destroy(lightGameObject);
         spreman = true;
         yield return null;

@@ -43,9 +43,9 @@ public class LightSustavLampa : MonoBehaviour {
     {
         try
         {
-            // The try keeps a missing lampa from stopping the rest of Update; rotation.z is a
-            // quaternion part, not an angle.
-            lightComp.transform.Rotate(90f, 0f, lampa.transform.rotation.z);
+            // The try keeps a missing lampa from stopping the rest of Update; the light points down
+            // and swings with the lamp around z.
+            lightComp.transform.rotation = Quaternion.Euler(0f, 0f, lampa.transform.rotation.eulerAngles.z) * Quaternion.Euler(90f, 0f, 0f);
         }
         catch
         {

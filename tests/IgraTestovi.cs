@@ -12,11 +12,6 @@ using Xunit;
 
 public class IgraTestovi
 {
-    public IgraTestovi()
-    {
-        LaserSpawn.ispucaj = false; //kao na svježem pokretanju programa
-    }
-
     static void Igra()
     {
         Program.Pokreni(1920, 1080);
@@ -144,6 +139,11 @@ public class IgraTestovi
         Klikovi(6);
         Sekunde(0.2f);
         Assert.True(Laser.spreman);
+        Pucaj(true);
+        Sekunde(0.4f);
+        Klikovi(6);
+        Sekunde(0.6f);
+        Assert.False(Laser.spreman);
     }
 
     [Fact]
@@ -165,6 +165,12 @@ public class IgraTestovi
     public void ProlazKostaZivotSrceILampuATreciDonosiKraj()
     {
         Igra();
+        for (int i = 0; i < 4; i++)
+        {
+            Sekunde(0.02f);
+            var q = GameObject.Find("LLampa1").transform.rotation;
+            Assert.True(2f * (q.y * q.z - q.w * q.x) < -0.99f); //svjetlo lampe gleda prema dolje
+        }
         Assert.Contains("srca 2", Sekunde(8f));
         Assert.Equal(2, LifeManager.Zivoti);
         Assert.Null(GameObject.Find("LLampa3"));
@@ -187,11 +193,15 @@ public class IgraTestovi
     {
         Igra();
         Sekunde(14f);
+        Pucaj(true);
         ScoreManager.score = 5;
         Program.Naredba("PonovnoPokreni");
         Assert.StartsWith("scena 1 | bodovi 000 | srca 3", Sekunde(0.02f));
         Assert.Equal(3, LifeManager.Zivoti);
         Assert.Equal("", Na<Text>("GameOverTekst").text);
+        Sekunde(4f);
+        Assert.True(Glava.naciljao);
+        Assert.Equal(0, ScoreManager.score);
     }
 
     [Fact]
