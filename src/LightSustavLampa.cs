@@ -21,7 +21,7 @@ public class LightSustavLampa : MonoBehaviour {
         lightGameObject = new GameObject(Lname);
         lightComp = lightGameObject.AddComponent<Light>();
         lightComp.color = Lcolor;
-        lightComp.transform.position = new Vector3(lampa.transform.position.x, lampa.transform.position.y, lampa.transform.position.z);
+        lightComp.transform.position = lampa.transform.position;
         lightComp.range = Lrange;
         lightComp.intensity = Lintensity;
         lightComp.type = LightType.Spot;
@@ -34,9 +34,9 @@ public class LightSustavLampa : MonoBehaviour {
         yield return new WaitForSeconds(duration);
     }
 
-    void Light_Kill_Anim(GameObject obj_name)
+    void Light_Kill_Anim(GameObject obj)
     {
-        DestroyObject(obj_name);
+        DestroyObject(obj);
     }
 
     void Update ()
